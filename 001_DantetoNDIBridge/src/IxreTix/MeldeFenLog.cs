@@ -8,8 +8,8 @@ namespace IxreTix
 
 
         /// <summary>
-        /// Several types share a file: Error, PingError and Exception all go to the errors log, and
-        /// Norm falls through to the process log.
+        /// Error and PingError share the errors log, Exception has its own log, and Norm falls
+        /// through to the process log.
         /// </summary>
         public enum MsgType
         {
@@ -68,7 +68,7 @@ namespace IxreTix
                     filename = LogFilesDir + MeldeFenErrorLogFile;
                     break;
                 case MsgType.Exception:
-                    filename = LogFilesDir + MeldeFenErrorLogFile;
+                    filename = LogFilesDir + MeldeFenExceptionLogFile;
                     break;
                 case MsgType.Rec:
                     filename = LogFilesDir + MeldeFenRecLogFile;
