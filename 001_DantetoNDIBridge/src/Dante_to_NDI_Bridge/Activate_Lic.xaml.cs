@@ -42,12 +42,9 @@ namespace Dante_to_NDI_Bridge
 			}
 		}
 
-        /// <summary>
-        /// Closing from within OnClosed; the base handler for the Closed event is not raised here.
-        /// </summary>
         protected override void OnClosed(EventArgs e)
         {
-            base.Close();
+            base.OnClosed(e);
         }
 
         /// <summary>
