@@ -20,7 +20,8 @@ namespace DalExample
             using (var dal = new DAL_Dotnet(args[0]))
             {
                 Console.WriteLine("Init: " + dal.Init(args[1], 0, 2, 2, 48000, 256, 1));
-                for (int i = 0; i < dal.GetNumInterfaces(); i++)
+                int interfaces = dal.GetNumInterfaces();
+                for (int i = 0; i < interfaces; i++)
                     Console.WriteLine("Interface " + i + ": index " + dal.GetInterfaceIndex(i));
                 Console.WriteLine("Skipped: " + dal.Skipped());
             }
