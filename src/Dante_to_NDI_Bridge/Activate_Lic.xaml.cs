@@ -81,10 +81,9 @@ namespace Dante_to_NDI_Bridge
 					if (responseString.StartsWith("License activated", StringComparison.Ordinal))
 					{
 						m_mainWindow.Show();
-						string tempVar1 = ActivationCode.Text;
 						// The typed activation code is handed to the main window after it is
 						// shown.
-						m_mainWindow.GroupNameFromAnyThread(tempVar1);
+						m_mainWindow.GroupNameFromAnyThread(ActivationCode.Text);
 						
 						this.Close();
 

@@ -15,10 +15,8 @@ namespace Fenrovo.dal_dotnet
         {
             // The ANSI copy sits in unmanaged memory that nothing here frees, so the pointer given
             // to DalSetToken stays valid for the object's lifetime.
-            IntPtr hManagedToken = Marshal.StringToHGlobalAnsi(token);
-            void *pNativeToken = hManagedToken.ToPointer();
-            DALAccessToken = (SByte *)pNativeToken;
-            DALimports.DalSetToken((SByte *)pNativeToken);
+            DALAccessToken = (SByte *)Marshal.StringToHGlobalAnsi(token).ToPointer();
+            DALimports.DalSetToken(DALAccessToken);
         }
 
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -27,8 +25,7 @@ namespace Fenrovo.dal_dotnet
                        int nSampleRate, int nBlockSize, int nLatency)
 		{
             IntPtr hName = Marshal.StringToHGlobalAnsi(sName);
-            void* pNativeName = hName.ToPointer();
-            return DALimports.DalInit((SByte*)pNativeName, 
+            return DALimports.DalInit((SByte*)hName.ToPointer(), 
                 nInterface,
                 nRxChannels, 
                 nTxChannels,
