@@ -19,7 +19,6 @@ namespace Fenrovo.dal_dotnet
             DALimports.DalSetToken(DALAccessToken);
         }
 
-		[return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool Init(String sName, int nInterface,  
                        int nRxChannels,  int nTxChannels, 
                        int nSampleRate, int nBlockSize, int nLatency)
@@ -32,7 +31,6 @@ namespace Fenrovo.dal_dotnet
                 nSampleRate, nBlockSize, nLatency);
 		}
 
-        [return: MarshalAs(UnmanagedType.U1)]
         public bool Exit()
         {
             return DALimports.DalExit();
@@ -64,7 +62,7 @@ namespace Fenrovo.dal_dotnet
             }
         }
 
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        protected virtual void Dispose(bool disposing)
         {
             // Cleanup runs only on explicit Dispose. With no finalizer, an undisposed instance
             // leaves the engine running.
