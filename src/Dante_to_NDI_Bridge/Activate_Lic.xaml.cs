@@ -91,9 +91,9 @@ namespace Dante_to_NDI_Bridge
 					}
 					else
 					{
-						var m_response = new Messages();
-						m_response.Message.Content = responseString;
-						m_response.ShowDialog();
+						var messagesWindow = new Messages();
+						messagesWindow.Message.Content = responseString;
+						messagesWindow.ShowDialog();
 
 					}
 

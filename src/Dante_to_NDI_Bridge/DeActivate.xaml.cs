@@ -14,12 +14,12 @@ namespace Dante_to_NDI_Bridge
 	public partial class DeActivate : Window
 	{
 		/// <summary>
-		/// Fixed to the same File folder the logs use; if the file is missing, text stays null and
-		/// no key is shown.
+		/// Fixed to the same File folder the logs use; if the file is missing, licenseKey stays null
+		/// and no key is shown.
 		/// </summary>
 		public static readonly string Lic_file = Directory.GetCurrentDirectory() + "\\File\\lic.CDM";
 		string deviceId;
-        string text = null;
+        string licenseKey = null;
         public DeActivate(string DeviceId)
         {
 
@@ -29,8 +29,8 @@ namespace Dante_to_NDI_Bridge
             // When no licence file exists, the key label keeps its default text.
             if (CheckFileExists(Lic_file))
             {
-                text = File.ReadAllText(Lic_file);
-                License_key.Content = "License Key: " + text;
+                licenseKey = File.ReadAllText(Lic_file);
+                License_key.Content = "License Key: " + licenseKey;
 
             }
         }
@@ -46,7 +46,7 @@ namespace Dante_to_NDI_Bridge
 
             var values = new Dictionary<string, string>
             {
-                { "license_key", text},
+                { "license_key", licenseKey},
                 { "device_id", deviceId },
                { "app_key", "YOUR_APP_KEY" },
                 { "os", "windows" }
